@@ -11,9 +11,9 @@ internal class RResize
     {
         Bitmap img=new Bitmap(oriPath);
         Size mysize;
-        // Width is checked first, so a wide picture is scaled by width even when its height also
-        // exceeds the limit.
-        if (img.Size.Width>expectedWidth)
+        // Width is checked first, so a picture at least as wide as tall is scaled by width even
+        // when its height also exceeds the limit; a taller one is scaled by its height below.
+        if (img.Size.Width>expectedWidth && img.Size.Width>=img.Size.Height)
         {
             mysize = new Size(expectedWidth, Convert.ToInt32((double)expectedWidth/ (double)img.Size.Width * img.Size.Height));
         }
