@@ -639,8 +639,8 @@ namespace RPictureResize
 				if (SaveReplaceRBox.Checked) {
 					// 取代現有圖像
 					foreach (DataRow dr in files_dt.Rows) {
-            			// Source and destination are the same path, so each original is replaced.
-            			RResize.resizePicsWithExpectedWidth(dr["ImageName"].ToString(),dr["ImagePath"].ToString(),dr["ImagePath"].ToString(),resizePixel);
+            			// The destination is the file's own folder, so each original is replaced.
+            			RResize.resizePicsWithExpectedWidth(dr["ImageName"].ToString(),dr["ImagePath"].ToString(),dr["ImageFolder"].ToString(),resizePixel);
         			}
 				}
 				
