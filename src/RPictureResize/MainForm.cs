@@ -649,8 +649,8 @@ namespace RPictureResize
 					foreach (DataRow dr in files_dt.Rows) {
 						// CreateDirectory does nothing when the folder already exists, so
 						// repeating it for every row in the same directory is harmless.
-						Directory.CreateDirectory(dr["ImageFolder"].ToString()+"\\"+SaveFolderNameField.Text);
-            			RResize.resizePicsWithExpectedWidth(dr["ImageName"].ToString(),dr["ImagePath"].ToString(),dr["ImageFolder"].ToString()+"\\"+SaveFolderNameField.Text,resizePixel);
+						Directory.CreateDirectory(Path.Combine(dr["ImageFolder"].ToString(),SaveFolderNameField.Text));
+            			RResize.resizePicsWithExpectedWidth(dr["ImageName"].ToString(),dr["ImagePath"].ToString(),Path.Combine(dr["ImageFolder"].ToString(),SaveFolderNameField.Text),resizePixel);
         			}
 				}
 				
