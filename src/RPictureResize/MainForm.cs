@@ -631,8 +631,16 @@ namespace RPictureResize
 		   	 // With no scanned files, nothing is resized and no message is shown.
 		   	 if (total_files > 0)
 	         {
-				// Convert.ToInt16 throws on empty or non-numeric text and on values above 32767.
-				int resizePixel = Convert.ToInt16(ResizePixelField.Text);
+				// Empty or non-numeric text, or a value above 32767, gives a message and resizes nothing.
+				short resizePixel;
+				if (!Int16.TryParse(ResizePixelField.Text, out resizePixel)) {
+					if (lang == "en") {
+						MessageBox.Show("Please enter a valid pixel value!","RPictureResize",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					} else if (lang == "tc") {
+						MessageBox.Show("請輸入有效的像素!","RPictureResize",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					}
+					return;
+				}
 				
 				// The three save modes share one group box, so only one of these blocks runs per
 				// click.

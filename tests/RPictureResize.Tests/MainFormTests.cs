@@ -143,6 +143,12 @@ public class MainFormTests : IDisposable
         Field<RadioButton>("SaveReplaceRBox").PerformClick();
         Assert.False(Field<TextBox>("SaveFolderNameField").Visible);
 
+        // A cleared pixel field gives a message and resizes nothing.
+        Field<TextBox>("ResizePixelField").Text = "";
+        Assert.Equal("RPictureResize", Resize());
+        Assert.Equal(new Size(800, 600), SizeOf(a));
+        Field<TextBox>("ResizePixelField").Text = "480";
+
         Assert.Equal("RPictureResize", Resize());
         Assert.Equal(new Size(480, 360), SizeOf(a));
         Assert.Equal(new Size(320, 480), SizeOf(b));
