@@ -43,10 +43,12 @@ internal class RResize
         // The format comes from the last three characters of the name, so a name shorter than
         // three characters throws here, outside the try.
         string Ext = fileName.Substring(fileName.Length - 3, 3);
+        Image ig = null;
+        Graphics g = null;
         try
         {
-            Image ig = new Bitmap(mySize.Width, mySize.Height);
-            Graphics g = Graphics.FromImage(ig);
+            ig = new Bitmap(mySize.Width, mySize.Height);
+            g = Graphics.FromImage(ig);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(img, 0, 0, ig.Width, ig.Height);
@@ -84,7 +86,9 @@ internal class RResize
         }
         catch (Exception)
         {
-
+            if (g != null) g.Dispose();
+            if (ig != null) ig.Dispose();
+            img.Dispose();
             return false;
         }
         return true;
