@@ -15,7 +15,7 @@ internal class RResize
         // when its height also exceeds the limit; a taller one is scaled by its height below.
         if (img.Size.Width>expectedWidth && img.Size.Width>=img.Size.Height)
         {
-            mysize = new Size(expectedWidth, Convert.ToInt32((double)expectedWidth/ (double)img.Size.Width * img.Size.Height));
+            mysize = new Size(expectedWidth, Convert.ToInt32((double)expectedWidth/ img.Size.Width * img.Size.Height));
         }
         else if(img.Size.Height<expectedWidth)
         {
@@ -25,7 +25,7 @@ internal class RResize
         }
         else
         {
-            mysize = new Size(Convert.ToInt32((double)expectedWidth / (double)img.Size.Height * img.Size.Width), expectedWidth);
+            mysize = new Size(Convert.ToInt32((double)expectedWidth / img.Size.Height * img.Size.Width), expectedWidth);
         }
 
         // The bitmap is released before resizePics reopens the same file, so the file is not held
@@ -54,23 +54,23 @@ internal class RResize
             g.DrawImage(img, 0, 0, ig.Width, ig.Height);
             img.Dispose();
             // Any other extension, such as "jpeg" or "tiff", saves nothing and returns false.
-            if (Ext.ToLower() == "jpg".ToLower())
+            if (Ext.ToLower() == "jpg")
             {
                 ig.Save(destPath+ "/" + fileName,System.Drawing.Imaging.ImageFormat.Jpeg);
             }
-            else if (Ext.ToLower() == "gif".ToLower())
+            else if (Ext.ToLower() == "gif")
             {
                 ig.Save(destPath + "/" + fileName, System.Drawing.Imaging.ImageFormat.Gif);
             }
-            else if (Ext.ToLower() == "bmp".ToLower())
+            else if (Ext.ToLower() == "bmp")
             {
                 ig.Save(destPath + "/" + fileName, System.Drawing.Imaging.ImageFormat.Bmp);
             }
-            else if (Ext.ToLower() == "png".ToLower())
+            else if (Ext.ToLower() == "png")
             {
                 ig.Save(destPath + "/" + fileName, System.Drawing.Imaging.ImageFormat.Png);
             }
-            else if (Ext.ToLower() == "tif".ToLower())
+            else if (Ext.ToLower() == "tif")
             {
                 ig.Save(destPath + "/" + fileName, System.Drawing.Imaging.ImageFormat.Tiff);
             }
