@@ -545,20 +545,20 @@ namespace RPictureResize
 	        // show a file path selecting dialog
 	        DialogResult result = ScanFolderDialog.ShowDialog();
 	        // check whether a folder was chosen
-	        if (result.ToString() == "OK") {
+	        if (result == DialogResult.OK) {
 	            // The table and both totals are reset before the new scan; otherwise rows and sums
 	            // from the previous folder would add to the new ones.
 	            files_dt.Clear();
 	            total_files = 0;
 	            total_sizes = 0;
 	            // get the path
-	            TargetFolderField.Text = ScanFolderDialog.SelectedPath.ToString();
+	            TargetFolderField.Text = ScanFolderDialog.SelectedPath;
 	            
 	            // start enumerating directory for images
-	            DirSearch(ScanFolderDialog.SelectedPath.ToString(), "*.jpg");
-	            DirSearch(ScanFolderDialog.SelectedPath.ToString(), "*.gif");
-	            DirSearch(ScanFolderDialog.SelectedPath.ToString(), "*.bmp");
-	            DirSearch(ScanFolderDialog.SelectedPath.ToString(), "*.png");
+	            DirSearch(ScanFolderDialog.SelectedPath, "*.jpg");
+	            DirSearch(ScanFolderDialog.SelectedPath, "*.gif");
+	            DirSearch(ScanFolderDialog.SelectedPath, "*.bmp");
+	            DirSearch(ScanFolderDialog.SelectedPath, "*.png");
 	            
 	            // Bound after all four searches fill the table. With AutoGenerateColumns off, only
 	            // the three designer columns whose DataPropertyName matches a table column appear,
@@ -578,8 +578,8 @@ namespace RPictureResize
                 SaveFolderDialog.SelectedPath = SaveFolderNameField.Text;
             }
             DialogResult result = SaveFolderDialog.ShowDialog();
-	        if (result.ToString() == "OK") {
-	            SaveFolderNameField.Text = SaveFolderDialog.SelectedPath.ToString();
+	        if (result == DialogResult.OK) {
+	            SaveFolderNameField.Text = SaveFolderDialog.SelectedPath;
             }
 		}
 		
@@ -718,10 +718,9 @@ namespace RPictureResize
 		 	 } else {
 		 	 		SaveDestLabel.Text = "目標文件夾";
 		 	 }
-		 	 String st = DateTime.Now.ToString("yyyyMMddHHmmss");
 		 	 // A fourteen-digit timestamp, year down to second, gives a new folder name each time
 		 	 // this mode is chosen.
-		 	 SaveFolderNameField.Text = "C:\\thumb_"+st;
+		 	 SaveFolderNameField.Text = "C:\\thumb_"+DateTime.Now.ToString("yyyyMMddHHmmss");
 		 	 SaveFolderNameField.Visible = true;
 		 	 SaveBrowseBtn.Visible = true;
 		 }
